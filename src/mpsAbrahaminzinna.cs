@@ -266,6 +266,7 @@ namespace E_Bible
 				this.pictureBox1.Width = this.Width ;
 				this.pictureBox1.Height = this.Height - 10;
 				this.pictureBox1.Left = 0;
+				this.pictureBox1.Top = 0;
 				this.pictureBox1.SizeMode = PictureBoxSizeMode.StretchImage;
 			}
 			else
@@ -288,8 +289,10 @@ namespace E_Bible
 			{
 				return;
 			}
-			// RotateFlip changes the displayed Image in place, so turns add up across clicks.
-			// ShowPicture runs again because width and height swap.
+			// RotateFlip turns a copy of the displayed Image, since libgdiplus aborts on turning a
+			// drawn 24-bit image in place. ShowPicture makes the copy the displayed Image, so turns
+			// add up across clicks, and runs again because width and height swap.
+			img = new System.Drawing.Bitmap(img);
 			img.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone);
 			this.ShowPicture(img);
 		}
@@ -302,6 +305,7 @@ namespace E_Bible
 				return;
 			}
 			// A 270 degree clockwise turn is a quarter turn to the left.
+			img = new System.Drawing.Bitmap(img);
 			img.RotateFlip(System.Drawing.RotateFlipType.Rotate270FlipNone);
 			this.ShowPicture(img);
 		}
