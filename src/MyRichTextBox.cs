@@ -116,6 +116,9 @@ namespace E_Bible
 			return decodeApostrophe(enc
 				.Replace(@"^up4",@"\i\up4\cf1\fs" + (fs-3).ToString())
 				.Replace(@"^up5",@"\i\up5\cf1\fs" + (fs-3).ToString())
+				.Replace(@"^up3",@"\i\up3\cf1\fs" + (fs-3).ToString())
+				.Replace(@"^up2",@"\i\up2\cf1\fs" + (fs-3).ToString())
+				.Replace(@"^up1",@"\i\up1\cf1\fs" + (fs-3).ToString())
 				.Replace(@"^up0",@"\i0\up0\cf0\fs" + fs.ToString() + @" ")
 				.Replace(@"^f1",@"\f1")
 				.Replace(@"t^f0",@"\f1t\f0")
@@ -233,7 +236,7 @@ namespace E_Bible
 			body = body + @"\viewkind4\uc1\pard\fi-2160\li2160\tx2160\f0\fs" + fs.ToString();
 				if(f.IsFavoriteAlreadyAdded(str) == true)
 				{
-					body = body + @"\cf3\b »\b0 \cf0" + str + "  \\fs" + fs.ToString() +  @" \tab";
+					body = body + @"\cf3\b »\b0 \cf0 " + str + "  \\fs" + fs.ToString() +  @" \tab";
 				}
 				else
 				{

@@ -93,6 +93,7 @@ namespace E_Bible.Tests
 		{
 			string dir = Folders.New();
 			new MyFavorites(dir).AddFavorites("John 3:16", "Love");
+			new MyFavorites(dir).AddFavorites("1 John 4:8", "God is love");
 			MyRichTextBox page = new MyRichTextBox(dir, 27, "Arial");
 			page.AppendNewLine("John 3:16");
 			page.AppendBody(@"For God so loved\up4 a\up0 the world");
@@ -100,19 +101,24 @@ namespace E_Bible.Tests
 			page.AppendNewLine("John 3:17");
 			page.AppendBody("For God sent not");
 			page.AppendReference("Rom 5:8^up4 b^up0");
+			page.CloseLine();
+			page.AppendNewLine("1 John 4:8");
+			page.AppendBody(@"God\up2 c\up0 is love");
 			string rtf = page.RTF;
 
 			Assert.StartsWith(page.Header, rtf);
 			Assert.EndsWith(page.Footer, rtf);
-			Assert.Contains(@"\fs27\cf3\b »\b0 \cf0John 3:16  \fs27 \tab", rtf);
+			Assert.Contains(@"\fs27\cf3\b »\b0 \cf0 John 3:16  \fs27 \tab", rtf);
 			Assert.Contains(@"\fs27»John 3:17  \fs27 \tab", rtf);
 			Assert.Contains(@"loved\i\up4\cf1\fs24 a\i0\up0\cf0\fs27  the world\line\par", rtf);
 			Assert.Contains(@"\line\i \fs25 Rom 5:8\up4\cf1\fs19 b\up0\cf2\f0\fs25 \i0\cf0", rtf);
+			Assert.Contains(@"God\i\up2\cf1\fs24 c\i0\up0\cf0\fs27  is love", rtf);
 			using(RichTextBox box = new RichTextBox())
 			{
 				box.Rtf = rtf;
 				Assert.Contains("For God so loved", box.Text);
 				Assert.Contains("For God sent not", box.Text);
+				Assert.Contains("1 John 4:8", box.Text);
 			}
 		}
 	}
