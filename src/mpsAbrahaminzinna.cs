@@ -192,6 +192,7 @@ namespace E_Bible
 					this.pictureBox1.Width = this.Width ;
 					this.pictureBox1.Height = this.Height - 10;
 					this.pictureBox1.Left = 0;
+					this.pictureBox1.Top = 0;
 					this.pictureBox1.SizeMode = PictureBoxSizeMode.StretchImage;
 				}
 				else

@@ -18,10 +18,10 @@ namespace E_Bible.Tests
 		{
 			string dir = Folders.New();
 			Directory.CreateDirectory(Path.Combine(dir, "Maps"));
-			// Map 2 is larger than the form; the others are small and not square.
+			// Map 1 is larger than the form; the others are small and not square.
 			for(int i = 1; i <= 8; i++)
 			{
-				using(Bitmap map = i == 2 ? new Bitmap(1200, 1000) : new Bitmap(100 + 10 * i, 60 + i))
+				using(Bitmap map = i == 1 ? new Bitmap(1200, 1000) : new Bitmap(100 + 10 * i, 60 + i))
 				{
 					map.Save(Path.Combine(dir, "Maps/map" + i + ".jpg"), ImageFormat.Jpeg);
 				}
@@ -42,21 +42,24 @@ namespace E_Bible.Tests
 						Assert.Equal(new Rectangle((form.Width - width) / 2, (form.Height - 75 - height) / 2, width, height), box.Bounds);
 					};
 
-					centred(110, 61);
+					Action large = () =>
+					{
+						Assert.Equal(new Size(1200, 1000), box.Image.Size);
+						Assert.Equal(new Rectangle(0, 0, form.Width, form.Height - 10), box.Bounds);
+					};
+
+					large();
 					click("btnPreviousPicture");
 					centred(180, 68);
 					click("btnNextPicture");
-					centred(110, 61);
-					click("btnNextPicture");
-					Assert.Equal(new Size(1200, 1000), box.Image.Size);
-					Assert.Equal(new Rectangle(0, 0, form.Width, form.Height - 10), box.Bounds);
+					large();
 					click("btnNextPicture");
 					// Drawn first, as on screen: libgdiplus may fail on turning a drawn JPEG in place.
 					Application.DoEvents();
 					click("btnRotateRight");
-					centred(63, 130);
+					centred(62, 120);
 					click("btnRotateLeft");
-					centred(130, 63);
+					centred(120, 62);
 				}
 			}
 			finally
