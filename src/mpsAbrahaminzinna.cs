@@ -45,6 +45,11 @@ namespace E_Bible
 				{
 					components.Dispose();
 				}
+				// The picture box does not dispose its Image, so the last map is released here.
+				if (pictureBox1.Image != null)
+				{
+					pictureBox1.Image.Dispose();
+				}
 			}
 			base.Dispose( disposing );
 		}
@@ -279,7 +284,13 @@ namespace E_Bible
 				this.pictureBox1.Left = int.Parse(((this.Width - img.Width)/2).ToString());
 				this.pictureBox1.Top = int.Parse(((this.Height - 75 - img.Height)/2).ToString());
 			}
+			// The map shown before, a file's image or a turned copy, is no longer used.
+			System.Drawing.Image old = this.pictureBox1.Image;
 			this.pictureBox1.Image = img;
+			if(old != null && old != img)
+			{
+				old.Dispose();
+			}
 		}
 
 		private void btnRotateRight_Click(object sender, System.EventArgs e)
