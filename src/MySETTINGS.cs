@@ -28,7 +28,10 @@ namespace E_Bible
 				// A missing file is created with Arial and size 27.
 				this.CreateNew();
 			}
-			filefound = true;
+			else
+			{
+				filefound = true;
+			}
 			this.ReadSettings();
 		}
 		#endregion
@@ -130,8 +133,8 @@ namespace E_Bible
 				}
 				fontname = sFont0;
 				this.fontsize = fontsize;
+				// CreateNew sets FILEExists, false when the file could not be written.
 				this.CreateNew(fontsize, sFont0);
-				this.FILEExists = true;
 				return;
 			}
 			catch
