@@ -100,7 +100,7 @@ namespace E_Bible
 			this.btnNextPicture.ON = 0;
 			this.btnNextPicture.Size = new System.Drawing.Size(96, 32);
 			this.btnNextPicture.TabIndex = 2;
-			this.btnNextPicture.Click += new System.EventHandler(this.vistaButton1_Click);
+			this.btnNextPicture.Click += new System.EventHandler(this.btnNextPicture_Click);
 			// 
 			// btnPreviousPicture
 			// 
@@ -114,7 +114,7 @@ namespace E_Bible
 			this.btnPreviousPicture.ON = 0;
 			this.btnPreviousPicture.Size = new System.Drawing.Size(96, 32);
 			this.btnPreviousPicture.TabIndex = 3;
-			this.btnPreviousPicture.Click += new System.EventHandler(this.vistaButton2_Click);
+			this.btnPreviousPicture.Click += new System.EventHandler(this.btnPreviousPicture_Click);
 			// 
 			// btnRotateRight
 			// 
@@ -170,7 +170,7 @@ namespace E_Bible
 			this.Name = "mpsAbrahaminzinna";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Map";
-			this.Load += new System.EventHandler(this.frmBungUmzat_Load);
+			this.Load += new System.EventHandler(this.mpsAbrahaminzinna_Load);
 			this.ResumeLayout(false);
 
 		}
@@ -185,7 +185,7 @@ namespace E_Bible
 		/// Any failure to load the first map, such as a missing or unreadable file, only shows a
 		/// message and leaves the picture box empty.
 		/// </summary>
-		private void frmBungUmzat_Load(object sender, System.EventArgs e)
+		private void mpsAbrahaminzinna_Load(object sender, System.EventArgs e)
 		{
 			currentmap = 1;			
 			try
@@ -204,8 +204,8 @@ namespace E_Bible
 				{
 					this.pictureBox1.Width = img.Width;
 					this.pictureBox1.Height = img.Height;
-					this.pictureBox1.Left = int.Parse(((this.Width - img.Width)/2).ToString());
-					this.pictureBox1.Top = int.Parse(((this.Height - 75 - img.Height)/2).ToString());
+					this.pictureBox1.Left = (this.Width - img.Width)/2;
+					this.pictureBox1.Top = (this.Height - 75 - img.Height)/2;
 				}
 				this.pictureBox1.Image = img;
 			}
@@ -215,7 +215,7 @@ namespace E_Bible
 			}
 		}
 
-		private void vistaButton1_Click(object sender, System.EventArgs e)
+		private void btnNextPicture_Click(object sender, System.EventArgs e)
 		{
 			// After map 8 the next map is map 1.
 			if(currentmap < 8)
@@ -237,7 +237,7 @@ namespace E_Bible
 			}
 		}
 
-		private void vistaButton2_Click(object sender, System.EventArgs e)
+		private void btnPreviousPicture_Click(object sender, System.EventArgs e)
 		{
 			// Before map 1 the previous map is map 8.
 			if(currentmap > 1)
@@ -279,10 +279,9 @@ namespace E_Bible
 			{
 				this.pictureBox1.Width = img.Width;
 				this.pictureBox1.Height = img.Height;
-				// Integer division rounds an odd margin down; the Parse and ToString round trip
-				// gives back the same int.
-				this.pictureBox1.Left = int.Parse(((this.Width - img.Width)/2).ToString());
-				this.pictureBox1.Top = int.Parse(((this.Height - 75 - img.Height)/2).ToString());
+				// Integer division rounds an odd margin down.
+				this.pictureBox1.Left = (this.Width - img.Width)/2;
+				this.pictureBox1.Top = (this.Height - 75 - img.Height)/2;
 			}
 			// The map shown before, a file's image or a turned copy, is no longer used.
 			System.Drawing.Image old = this.pictureBox1.Image;
