@@ -68,13 +68,13 @@ namespace E_Bible
 				while((line = sr.ReadLine()) != null)
 				{
 					Byte[] bytes = new
-					System.Text.UnicodeEncoding().GetBytes(line.ToString());
+					System.Text.UnicodeEncoding().GetBytes(line);
 					Byte[] encryptedBytes = new Byte[bytes.Length];
 					for(int i = 0; i < bytes.Length; i++)
 					{
-						encryptedBytes[i]=(Byte)(bytes[i]/Convert.ToByte(2));
+						encryptedBytes[i]=(Byte)(bytes[i]/2);
 					}
-					host_file_contents = new System.Text.UnicodeEncoding().GetString(encryptedBytes).ToString();
+					host_file_contents = new System.Text.UnicodeEncoding().GetString(encryptedBytes);
 				}
 			}
 			// Counts the pieces that follow the two header lines.
@@ -100,7 +100,7 @@ namespace E_Bible
 					Byte[] encryptedBytes = new Byte[text.Length];
 					for(int i = 0; i < text.Length; i++)
 					{
-						encryptedBytes[i]=(Byte)(text[i]*Convert.ToByte(2));
+						encryptedBytes[i]=(Byte)(text[i]*2);
 					}
 					fs.Write(encryptedBytes, 0, encryptedBytes.Length);
 				}
@@ -125,7 +125,7 @@ namespace E_Bible
 			{
 				for(Int32 lstcounter = 0; lstcounter < lstcount ; lstcounter++)
 				{
-					this.AddFavorites(lstFavorites.Items[lstcounter].SubItems[1].Text.ToString() , lstFavorites.Items[lstcounter].Text.ToString());
+					this.AddFavorites(lstFavorites.Items[lstcounter].SubItems[1].Text , lstFavorites.Items[lstcounter].Text);
 				}
 			}
 		}
@@ -159,7 +159,7 @@ namespace E_Bible
 						Byte[] encryptedBytes = new Byte[text.Length];
 						for(int i = 0; i < text.Length; i++)
 						{
-							encryptedBytes[i]=(Byte)(text[i]*Convert.ToByte(2));
+							encryptedBytes[i]=(Byte)(text[i]*2);
 							fs.WriteByte(encryptedBytes[i]);
 						}
 					}
@@ -183,7 +183,7 @@ namespace E_Bible
 			{
 				// The comparison is trimmed and checks names as well as verses, since
 				// ReadFavorites returns both.
-				if (item.ToString().Trim() == verse.Trim())
+				if (item.Trim() == verse.Trim())
 				{
 					return true;
 				}
@@ -206,13 +206,13 @@ namespace E_Bible
 				while((line = sr.ReadLine()) != null)
 				{
 					Byte[] bytes = new
-					System.Text.UnicodeEncoding().GetBytes(line.ToString());
+					System.Text.UnicodeEncoding().GetBytes(line);
 					Byte[] encryptedBytes = new Byte[bytes.Length];
 					for(int i = 0; i < bytes.Length; i++)
 					{
-						encryptedBytes[i]=(Byte)(bytes[i]/Convert.ToByte(2));
+						encryptedBytes[i]=(Byte)(bytes[i]/2);
 					}
-					host_file_contents = new System.Text.UnicodeEncoding().GetString(encryptedBytes).ToString();
+					host_file_contents = new System.Text.UnicodeEncoding().GetString(encryptedBytes);
 				}
 			}
 			String[] returnarr = host_file_contents.Split('\n');
@@ -250,11 +250,11 @@ namespace E_Bible
 					{
 						if(i == 1)
 						{
-							verse = fav[i].ToString();
+							verse = fav[i];
 						}
 						else
 						{
-							verse = verse + "\n" + fav[i].ToString();
+							verse = verse + "\n" + fav[i];
 						}
 					}
 				}

@@ -48,19 +48,19 @@ namespace E_Bible
 						while((line = sr.ReadLine()) != null)
 						{
 							Byte[] bytes = new
-							System.Text.UnicodeEncoding().GetBytes(line.ToString());
+							System.Text.UnicodeEncoding().GetBytes(line);
 							Byte[] encryptedBytes = new Byte[bytes.Length];
 							for(int i = 0; i < bytes.Length; i++)
 							{
-								encryptedBytes[i]=(Byte)(bytes[i]/Convert.ToByte(2));
+								encryptedBytes[i]=(Byte)(bytes[i]/2);
 							}
-							string host_file_contents = new System.Text.UnicodeEncoding().GetString(encryptedBytes).ToString();
+							string host_file_contents = new System.Text.UnicodeEncoding().GetString(encryptedBytes);
 							MySettings.user_settings_array = host_file_contents.Split('\n');
 						}
 					}
 					// Index 0 is the header line. A short array or a size that does not parse is
 					// swallowed, and fields not yet assigned keep their earlier values.
-					fontname = MySettings.user_settings_array[1].ToString();
+					fontname = MySettings.user_settings_array[1];
 					fontsize = int.Parse(MySettings.user_settings_array[2]);
 				}
 			}
@@ -82,7 +82,7 @@ namespace E_Bible
 					Byte[] encryptedBytes = new Byte[bytes.Length];
 					for(int i = 0; i < bytes.Length; i++)
 					{
-						encryptedBytes[i]=(Byte)(bytes[i]*Convert.ToByte(2));
+						encryptedBytes[i]=(Byte)(bytes[i]*2);
 					}
 					fs.Write(encryptedBytes, 0, encryptedBytes.Length);
 				}
@@ -107,7 +107,7 @@ namespace E_Bible
 					Byte[] encryptedBytes = new Byte[bytes.Length];
 					for(int i = 0; i < bytes.Length; i++)
 					{
-						encryptedBytes[i]=(Byte)(bytes[i]*Convert.ToByte(2));
+						encryptedBytes[i]=(Byte)(bytes[i]*2);
 					}
 					fs.Write(encryptedBytes, 0, encryptedBytes.Length);
 				}
