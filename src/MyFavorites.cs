@@ -59,7 +59,7 @@ namespace E_Bible
 				return 0;
 			}
 
-			string host_file_contents = "";
+			string file_contents = "";
 			using(StreamReader sr = new StreamReader(FILE_NAME,System.Text.Encoding.Unicode))
 			{
 				String line;
@@ -69,16 +69,16 @@ namespace E_Bible
 				{
 					Byte[] bytes = new
 					System.Text.UnicodeEncoding().GetBytes(line);
-					Byte[] encryptedBytes = new Byte[bytes.Length];
+					Byte[] decryptedBytes = new Byte[bytes.Length];
 					for(int i = 0; i < bytes.Length; i++)
 					{
-						encryptedBytes[i]=(Byte)(bytes[i]/2);
+						decryptedBytes[i]=(Byte)(bytes[i]/2);
 					}
-					host_file_contents = new System.Text.UnicodeEncoding().GetString(encryptedBytes);
+					file_contents = new System.Text.UnicodeEncoding().GetString(decryptedBytes);
 				}
 			}
 			// Counts the pieces that follow the two header lines.
-			return host_file_contents.Split('\n').Length-2;
+			return file_contents.Split('\n').Length-2;
 		}
 
 		/// <summary>
@@ -199,7 +199,7 @@ namespace E_Bible
 			{
 				return fav;
 			}
-			string host_file_contents = "";
+			string file_contents = "";
 			using(StreamReader sr = new StreamReader(FILE_NAME,System.Text.Encoding.Unicode))
 			{
 				String line;
@@ -207,15 +207,15 @@ namespace E_Bible
 				{
 					Byte[] bytes = new
 					System.Text.UnicodeEncoding().GetBytes(line);
-					Byte[] encryptedBytes = new Byte[bytes.Length];
+					Byte[] decryptedBytes = new Byte[bytes.Length];
 					for(int i = 0; i < bytes.Length; i++)
 					{
-						encryptedBytes[i]=(Byte)(bytes[i]/2);
+						decryptedBytes[i]=(Byte)(bytes[i]/2);
 					}
-					host_file_contents = new System.Text.UnicodeEncoding().GetString(encryptedBytes);
+					file_contents = new System.Text.UnicodeEncoding().GetString(decryptedBytes);
 				}
 			}
-			String[] returnarr = host_file_contents.Split('\n');
+			String[] returnarr = file_contents.Split('\n');
 			Int32 returnarrcount = returnarr.Length;
 			if(returnarrcount > 2)
 			{

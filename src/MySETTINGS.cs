@@ -49,13 +49,13 @@ namespace E_Bible
 						{
 							Byte[] bytes = new
 							System.Text.UnicodeEncoding().GetBytes(line);
-							Byte[] encryptedBytes = new Byte[bytes.Length];
+							Byte[] decryptedBytes = new Byte[bytes.Length];
 							for(int i = 0; i < bytes.Length; i++)
 							{
-								encryptedBytes[i]=(Byte)(bytes[i]/2);
+								decryptedBytes[i]=(Byte)(bytes[i]/2);
 							}
-							string host_file_contents = new System.Text.UnicodeEncoding().GetString(encryptedBytes);
-							MySettings.user_settings_array = host_file_contents.Split('\n');
+							string file_contents = new System.Text.UnicodeEncoding().GetString(decryptedBytes);
+							MySettings.user_settings_array = file_contents.Split('\n');
 						}
 					}
 					// Index 0 is the header line. A short array or a size that does not parse is
