@@ -191,23 +191,7 @@ namespace E_Bible
 			try
 			{
 				System.Drawing.Image img = System.Drawing.Image.FromFile("Maps/map" + currentmap.ToString() + ".jpg");
-				// Same sizing rule as ShowPicture, applied to the first map.
-				if(img.Width > this.Width-5 || img.Height > this.Height-10)
-				{
-					this.pictureBox1.Width = this.Width ;
-					this.pictureBox1.Height = this.Height - 10;
-					this.pictureBox1.Left = 0;
-					this.pictureBox1.Top = 0;
-					this.pictureBox1.SizeMode = PictureBoxSizeMode.StretchImage;
-				}
-				else
-				{
-					this.pictureBox1.Width = img.Width;
-					this.pictureBox1.Height = img.Height;
-					this.pictureBox1.Left = (this.Width - img.Width)/2;
-					this.pictureBox1.Top = (this.Height - 75 - img.Height)/2;
-				}
-				this.pictureBox1.Image = img;
+				this.ShowPicture(img);
 			}
 			catch
 			{
